@@ -63,7 +63,7 @@ namespace BotReport
 		private static string MakeReportableLinks(string rawPageHtml, bool openLinks = false)
         {
 			string member = @"<a href=""https://www.codeproject.com/script/Membership/View.aspx?mid=%ID%"">Member %ID% - Professional Profile</a>[<a href=""https://www.codeproject.com/script/Membership/View.aspx?mid=%ID%"" target=""_blank"" title=""New Window"">^</a>]";
-			var htmlDoc = new HtmlDocument();
+			var htmlDoc = new HtmlAgilityPack.HtmlDocument();
 			htmlDoc.LoadHtml( rawPageHtml );
 
 			// Every anchor in the pending list matches here; only those whose id ends in
