@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -115,6 +116,33 @@ namespace Tests
 			RunBotReport(form => bounds = form.Bounds);
 
 			Assert.Equal(new System.Drawing.Rectangle(40, 30, 640, 480), bounds);
+		}
+
+		[Fact]
+		public void SecondCopyLeavesTheFirstRunning()
+		{
+			var script = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "stubs", "start-botreport.sh");
+			var exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BotReport.exe");
+			var start = new ProcessStartInfo("bash", "\"" + script + "\" \"" + exe + "\"") { UseShellExecute = false, RedirectStandardError = true };
+			using (var first = Process.Start(start))
+			{
+				try
+				{
+					Assert.False(first.WaitForExit(5000));
+					using (var second = Process.Start(start))
+					{
+						Assert.True(second.WaitForExit(15000));
+						var err = second.StandardError.ReadToEnd();
+						Assert.Contains("ShowWindow(0, 9)\n", err);
+						Assert.Contains("SetForegroundWindow(0)\n", err);
+					}
+					Assert.False(first.HasExited);
+				}
+				finally
+				{
+					first.Kill();
+				}
+			}
 		}
 	}
 }
