@@ -73,18 +73,22 @@ namespace Tests
 		public void DoItAgainReadsTheClipboardAnew()
 		{
 			Clipboard.SetText("plain text");
-			string first = null, again = null;
+			string first = null, again = null, none = null;
 			RunBotReport(form =>
 			{
 				first = Find<TextBox>(form, "links").Text;
 				Clipboard.SetText(Page);
 				Find<Button>(form, "doItAgain").PerformClick();
 				again = Find<TextBox>(form, "links").Text;
+				Clipboard.SetText(Page.Replace("_memberLink", "_questionLink"));
+				Find<Button>(form, "doItAgain").PerformClick();
+				none = Find<TextBox>(form, "links").Text;
 			});
 
 			Assert.Equal("** No links found **", first);
 			Assert.Contains("Member 106 ", again);
-			Assert.Equal(again, Clipboard.GetText());
+			Assert.Equal("** No links found **", none);
+			Assert.Equal(none, Clipboard.GetText());
 		}
 
 		[Fact]

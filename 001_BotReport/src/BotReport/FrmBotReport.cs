@@ -101,7 +101,7 @@ namespace BotReport
 				}
 			}
 
-			return html.ToString();
+			return html.Length == 0 ? "** No links found **" : html.ToString();
 		}
 
 		private void DoItAgain_Click(object sender, EventArgs e)
