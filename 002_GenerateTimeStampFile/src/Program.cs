@@ -60,9 +60,10 @@ namespace GenerateTimeStampFile
 				{
 					if (!cmd[i].StartsWith("/"))
 					{
-						// When several file arguments are given, the last one wins, and an
-						// existing file replaces the template.
+						// When several file arguments are given, the last one wins, and its
+						// lines replace the template if it exists.
 						filename = cmd[i];
+						lines = package;
 
 						if (System.IO.File.Exists(filename))
 						{
