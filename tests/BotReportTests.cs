@@ -73,13 +73,14 @@ namespace Tests
 		public void DoItAgainReadsTheClipboardAnew()
 		{
 			Clipboard.SetText("plain text");
-			string first = null, again = null, none = null;
+			string first = null, again = null, copied = null, none = null;
 			RunBotReport(form =>
 			{
 				first = Find<TextBox>(form, "links").Text;
 				Clipboard.SetText(Page);
 				Find<Button>(form, "doItAgain").PerformClick();
 				again = Find<TextBox>(form, "links").Text;
+				copied = Clipboard.GetText();
 				Clipboard.SetText(Page.Replace("_memberLink", "_questionLink"));
 				Find<Button>(form, "doItAgain").PerformClick();
 				none = Find<TextBox>(form, "links").Text;
@@ -87,6 +88,7 @@ namespace Tests
 
 			Assert.Equal("** No links found **", first);
 			Assert.Contains("Member 106 ", again);
+			Assert.Equal(again, copied);
 			Assert.Equal("** No links found **", none);
 			Assert.Equal(none, Clipboard.GetText());
 		}
