@@ -60,8 +60,8 @@ namespace BotReport
 			get
 			{
 				System.Guid guid = AppGuid;
-				string CSIDL_LOCAL_APPDATA = Environment.GetFolderPath( Environment.SpecialFolder.ApplicationData );
-				return CheckDir( string.Format( @"{0}\{1}\", CSIDL_LOCAL_APPDATA, guid.ToString( "B" ).ToUpper() ) );
+				string CSIDL_APPDATA = Environment.GetFolderPath( Environment.SpecialFolder.ApplicationData );
+				return CheckDir( string.Format( @"{0}\{1}\", CSIDL_APPDATA, guid.ToString( "B" ).ToUpper() ) );
 			}
 		}
 
