@@ -14,7 +14,7 @@ namespace GenerateTimeStampFile
 				string filename = null;
 				string ns = "TimeStamp";
 
-				var package = new[]
+				var template = new[]
 				{
 					"using System;",
 					"// The namespace can be overidden by the /N option:",
@@ -54,7 +54,7 @@ namespace GenerateTimeStampFile
 
 				// The template array is written out as is when the file is new; lines that match
 				// are replaced in place, so the template itself gets edited.
-				var lines = package;
+				var lines = template;
 
 				for (int i = 1; i < cmd.Length; ++i)
 				{
@@ -63,7 +63,7 @@ namespace GenerateTimeStampFile
 						// When several file arguments are given, the last one wins, and its
 						// lines replace the template if it exists.
 						filename = cmd[i];
-						lines = package;
+						lines = template;
 
 						if (System.IO.File.Exists(filename))
 						{
